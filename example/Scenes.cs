@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -5,18 +7,19 @@ using UnityEngine;
 /// </summary>
 public static class Scenes {
 
+	static readonly Dictionary<string, Action> builders = new Dictionary<string, Action> {
+		{ "menu", Menu }, { "ingredients", IngredientsStep }, { "pouring", PouringStep },
+		{ "decoration1", Decoration1 }, { "decoration3", Decoration3Step }, { "final", FinalPanel },
+	};
+
 	public static bool Build (string scene) {
+		Action build;
+		if (!builders.TryGetValue (scene, out build)) {
+			return false;
+		}
 		Engine.Clear ();
 		Obj ("Main Camera", 0, 0).AddComponent<Camera> ();
-		switch (scene) {
-		case "menu": Menu (); break;
-		case "ingredients": IngredientsStep (); break;
-		case "pouring": PouringStep (); break;
-		case "decoration1": Decoration1 (); break;
-		case "decoration3": Decoration3Step (); break;
-		case "final": FinalPanel (); break;
-		default: return false;
-		}
+		build ();
 		return true;
 	}
 
