@@ -17,6 +17,7 @@ public class iTween : MonoBehaviour
 	private float elapsed;
 	private bool begun;
 	private Vector3 from, to;
+	private float time;
 
 	public static Hashtable Hash (params object[] pairs)
 	{
@@ -93,10 +94,9 @@ public class iTween : MonoBehaviour
 			from = Current;
 			Vector3 whole = args ["position"] is Vector3 position ? position : from;
 			to = new Vector3 (Number ("x", whole.x), Number ("y", whole.y), Number ("z", whole.z));
+			time = args ["speed"] == null ? Number ("time", 1)
+				: Math.Max (Math.Abs (to.x - from.x), Math.Max (Math.Abs (to.y - from.y), Math.Abs (to.z - from.z))) / Number ("speed", 1);
 		}
-		float time = Number ("time", 1);
-		if (args ["speed"] != null)
-			time = Math.Max (Math.Abs (to.x - from.x), Math.Max (Math.Abs (to.y - from.y), Math.Abs (to.z - from.z))) / Number ("speed", 1);
 		float t = time > 0 ? (elapsed - delay) / time : 1;
 		object loop = args ["looptype"];
 		if (loop is LoopType.loop)
