@@ -67,14 +67,21 @@ public class StepTests {
 	public void ToppingsAreTappableOnlyAfterLandingAndThreeCreamsShowNext () {
 		Lines ("set CakeSelect 1", "load decoration1", "run 1");
 		Assert.True (GameObject.Find ("Mover").GetComponent<tk2dSpriteAnimator> ().Playing);
-		Lines ("click Caraml1", "run 6");
+		Assert.NotEqual (0, At ("Wheel6").eulerAngles.z);
+		Lines ("click Caraml1", "run 5");
+		float wheel = At ("Wheel6").eulerAngles.z;
+		Lines ("run 1");
+		Assert.Equal (wheel, At ("Wheel6").eulerAngles.z);
 		Assert.False (GameObject.Find ("FirstP").GetComponent<ParticleSystem> ().isPlaying);
 		Assert.False (GameObject.Find ("Mover").GetComponent<tk2dSpriteAnimator> ().Playing);
 		Near (2.22f, -1.12f, At ("Cakes").position);
 		Assert.Equal ("Yollow1", Sprite ("Cake1").CurrentSpriteName);
-		Lines ("click Caraml1", "click Caraml2", "click Caraml3", "run 3.2");
+		Lines ("click Caraml1", "click Caraml2", "click Caraml3");
 		Assert.Equal (1, At ("Caraml1").localScale.x);
+		Assert.True (GameObject.Find ("ThirdP").GetComponent<ParticleSystem> ().isPlaying);
+		Lines ("run 3.2");
 		Assert.True (Sprite ("Cream3").color.a > 1);
+		CelebratesOnce ();
 		Lines ("run 1.3");
 		Near (3.8f, 1.044131f, At ("NextBtn").position);
 		Application.asked.Clear ();
@@ -91,10 +98,26 @@ public class StepTests {
 		Near (2.18f + 0.0732348f, -1.12f - 0.1553581f, At ("Candy1").position);
 		Assert.Equal (1, At ("Candy2").localScale.y);
 		Near (8, 1.044131f, At ("NextBtn").position);
-		Lines ("click CandyMachine3", "run 1.1");
+		Lines ("click CandyMachine3", "run 0.1");
+		CelebratesOnce ();
+		Lines ("run 1");
 		Near (3.8f, 1.044131f, At ("NextBtn").position);
 		Application.asked.Clear ();
 		Lines ("click NextBtn");
 		Assert.Equal (new [] { "LoadLevel 9" }, Application.asked);
+	}
+
+	// Task's particles and one Front sound, and no second round on later frames.
+	static void CelebratesOnce () {
+		ParticleSystem task = GameObject.Find ("Task").GetComponent<ParticleSystem> ();
+		int fronts = 0;
+		for (int i = 1; i <= 4; i++)
+			fronts += GameObject.Find ("Front" + i).GetComponent<AudioSource> ().played ? 1 : 0;
+		Assert.True (task.isPlaying);
+		Assert.Equal (1, fronts);
+		task.Stop ();
+		Lines ("run 0.1");
+		Assert.False (task.isPlaying);
+		Assert.Single (GameObject.Find ("NextBtn").GetComponents<iTween> ());
 	}
 }
