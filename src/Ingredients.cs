@@ -37,6 +37,7 @@ public class Ingredients : MonoBehaviour {
 	public void BowlRotate () { Pour("BBowl1"); }
 
 	void Pour (string item) {
+		Cursor.visible = true;
 		iTween.RotateTo(GameObject.Find(item), iTween.Hash("z", 60f, "time", 0.5f, "easetype", iTween.EaseType.linear, "oncomplete", "Poured", "oncompletetarget", gameObject, "oncompleteparams", item));
 	}
 

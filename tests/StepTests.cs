@@ -16,9 +16,12 @@ public class StepTests {
 		Assert.Equal (order, Sprite ("SugarPack").SortingOrder);
 		Near (3.43f, 1.28f, At ("Arrow").position);
 		Assert.Equal (1, Sprite ("Arrow").color.a);
+		GameObject.Find ("MilkPack").SendMessage ("OnMouseDown");
+		Assert.False (Cursor.visible);
 
 		foreach (string item in Items)
 			Lines ("drag " + item + " -0.5 0.2");
+		Assert.True (Cursor.visible);
 		Assert.Equal (0, Sprite ("Arrow").color.a);
 		Assert.Null (GameObject.Find ("SaltPack").GetComponent<Collider> ());
 		Assert.Contains ("no enabled collider", Lines ("click SaltPack"));
