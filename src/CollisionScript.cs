@@ -241,7 +241,6 @@ public class CollisionScript : MonoBehaviour {
 		GameObject.Find ("Task").GetComponent<ParticleSystem>().Play();
 		GameObject.Find ("Task"+Random.Range(1,4)).GetComponent<AudioSource>().Play();
 		GameObject.Find ("Task").GetComponent<ParticleSystem>().Play();
-		GameObject.Find ("Task"+Random.Range(1,4)).GetComponent<AudioSource>().Play();
 		
 		
 		coS+=0.5f;
