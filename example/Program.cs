@@ -48,6 +48,7 @@ public static class Host {
 				return;
 			}
 			Input.held.Add (key);
+			Input.down.Add (key);
 			Run (Number (words [2]));
 			Input.held.Remove (key);
 			return;

@@ -6,11 +6,10 @@ using UnityEngine;
 public class ExitDialog : MonoBehaviour {
 
 	/// <summary>
-	/// Runs every frame while Escape is held, so the slide-in tween is restarted repeatedly;
-	/// position (0,0,0) is on screen.
+	/// Slides the dialog in once per press of Escape; position (0,0,0) is on screen.
 	/// </summary>
 	void Update () {
-	if (Input.GetKey (KeyCode.Escape)){
+	if (Input.GetKeyDown (KeyCode.Escape)){
 			iTween.MoveTo(gameObject,iTween.Hash("position",new Vector3(0,0,0),"easeType",iTween.EaseType.easeOutQuad,"time",0.3f,"oncomplete",string.Empty,"oncompletetarget",gameObject));
 		GameManager.Instance.b_ExitDialogEnable=true;
 		}
