@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class Decoration3 : MonoBehaviour
@@ -106,7 +105,7 @@ public class Decoration3 : MonoBehaviour
         iTween.MoveTo(GameObject.Find("CandyMachine2"), iTween.Hash("x", -0.26f, "y", 2.18f, "time", 1f, "delay", 0.6f, "easetype", iTween.EaseType.easeOutBounce));
         // "oncompletetarget" must point at this object, because iTween would otherwise send
         // CandysAl to the tweened machine, which does not have that method.
-        iTween.MoveTo(GameObject.Find("CandyMachine3"), iTween.Hash("x", -2.33f, "y", 2.18f, "time", 1f, "delay", 0.7f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "CandysAl", "oncompletetarget", base.gameObject));
+        iTween.MoveTo(GameObject.Find("CandyMachine3"), iTween.Hash("x", -2.33f, "y", 2.18f, "time", 1f, "delay", 0.7f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "CandysAl", "oncompletetarget", gameObject));
     }
 
 	/// <summary>
@@ -138,7 +137,7 @@ public class Decoration3 : MonoBehaviour
 		CandyPress++;
 		// Removing ArrowEffect and stopping iTween on the machine halts its attention animation;
 		// the scale reset then puts it back to normal size in case it was stopped mid-pulse.
-		UnityEngine.Object.Destroy(GameObject.Find("CandyMachine1").GetComponent<ArrowEffect>());
+		Destroy(GameObject.Find("CandyMachine1").GetComponent<ArrowEffect>());
 		iTween.Stop(GameObject.Find("CandyMachine1"));
 		GameObject.Find("CandyMachine1").transform.localScale = new Vector3(1f, 1f, 1f);
 		GameObject.Find("CandyMachine1").GetComponent<tk2dButton>().enabled = false;
@@ -153,7 +152,7 @@ public class Decoration3 : MonoBehaviour
 	private void Candy2Btn()
 	{
 		CandyPress++;
-		UnityEngine.Object.Destroy(GameObject.Find("CandyMachine2").GetComponent<ArrowEffect>());
+		Destroy(GameObject.Find("CandyMachine2").GetComponent<ArrowEffect>());
 		iTween.Stop(GameObject.Find("CandyMachine2"));
 		GameObject.Find("CandyMachine2").transform.localScale = new Vector3(1f, 1f, 1f);
 		GameObject.Find("CandyMachine2").GetComponent<tk2dButton>().enabled = false;
@@ -164,7 +163,7 @@ public class Decoration3 : MonoBehaviour
 	private void Candy3Btn()
 	{
 		CandyPress++;
-		UnityEngine.Object.Destroy(GameObject.Find("CandyMachine3").GetComponent<ArrowEffect>());
+		Destroy(GameObject.Find("CandyMachine3").GetComponent<ArrowEffect>());
 		iTween.Stop(GameObject.Find("CandyMachine3"));
 		GameObject.Find("CandyMachine3").transform.localScale = new Vector3(1f, 1f, 1f);
 		GameObject.Find("CandyMachine3").GetComponent<tk2dButton>().enabled = false;
@@ -182,7 +181,7 @@ public class Decoration3 : MonoBehaviour
 			GameObject.Find("Task").GetComponent<ParticleSystem>().Play();
 			// Random.Range with int arguments excludes the upper bound, so this plays one of
 			// Front1 to Front4.
-			GameObject.Find("Front" + UnityEngine.Random.Range(1, 5)).GetComponent<AudioSource>().Play();
+			GameObject.Find("Front" + Random.Range(1, 5)).GetComponent<AudioSource>().Play();
 			// NextBtn slides in half a second after the last candy is tapped, while that candy's
 			// one-second drop is still playing.
 			iTween.MoveTo(GameObject.Find("NextBtn"), iTween.Hash("x", 3.8f, "y", 1.044131f, "time", 0.5f, "delay", 0.5f, "easetype", iTween.EaseType.easeOutElastic));
