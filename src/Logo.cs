@@ -33,7 +33,7 @@ public class Logo : MonoBehaviour
 		GameObject.Find ("HatAnim").GetComponent<tk2dSpriteAnimator> ().AnimationCompleted = LoadNextObject;
 	}
 
-	void LoadNextObject (tk2dSpriteAnimator arg1, tk2dSpriteAnimationClip arg2)
+	void LoadNextObject (tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip)
 	{
 			// Each step chains by oncomplete method name on this object, so renaming ScaleFun,
 			// ScaleStudio, AnimHat or StartMenu silently breaks the sequence.
