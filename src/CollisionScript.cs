@@ -418,11 +418,11 @@ public class CollisionScript : MonoBehaviour {
 	/// </summary>
 	void SpoonFinalBack()
 	{
-		iTween.MoveTo(GameObject.Find("Spoon"),iTween.Hash("x", 6.87f,"y",0.9111406f,"time",0.5f,"easetype",iTween.EaseType.easeInElastic,"oncomplete","nextScirpts","oncompletetarget",gameObject));
+		iTween.MoveTo(GameObject.Find("Spoon"),iTween.Hash("x", 6.87f,"y",0.9111406f,"time",0.5f,"easetype",iTween.EaseType.easeInElastic,"oncomplete","nextScripts","oncompletetarget",gameObject));
 		
 	}
 
-	void nextScirpts()
+	void nextScripts()
 	{
 		GameObject.Find("Pouring").GetComponent<Pouring>().NextBtn();
 	}
