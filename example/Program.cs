@@ -47,10 +47,8 @@ public static class Host {
 				Console.WriteLine ("unknown key: " + words [1]);
 				return;
 			}
-			Input.held.Add (key);
 			Input.down.Add (key);
 			Run (Number (words [2]));
-			Input.held.Remove (key);
 			return;
 		}
 		GameObject obj = words.Length > 1 ? GameObject.Find (words [1]) : null;

@@ -31,14 +31,8 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static Vector3 mousePosition;
-		public static readonly HashSet<KeyCode> held = new HashSet<KeyCode> ();
 		// Keys that went down this frame; the frame step empties it.
 		public static readonly HashSet<KeyCode> down = new HashSet<KeyCode> ();
-
-		public static bool GetKey (KeyCode key)
-		{
-			return held.Contains (key);
-		}
 
 		public static bool GetKeyDown (KeyCode key)
 		{
