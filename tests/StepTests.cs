@@ -84,12 +84,7 @@ public class StepTests {
 		Assert.True (GameObject.Find ("ThirdP").GetComponent<ParticleSystem> ().isPlaying);
 		Lines ("run 3.2");
 		Assert.True (Sprite ("Cream3").color.a > 1);
-		CelebratesOnce ();
-		Lines ("run 1.3");
-		Near (3.8f, 1.044131f, At ("NextBtn").position);
-		Application.asked.Clear ();
-		Lines ("click NextBtn");
-		Assert.Equal (new [] { "LoadLevel 7" }, Application.asked);
+		CelebratesOnceThenNextLoads ("run 1.3", "LoadLevel 7");
 	}
 
 	[Fact]
@@ -102,16 +97,12 @@ public class StepTests {
 		Assert.Equal (1, At ("Candy2").localScale.y);
 		Near (8, 1.044131f, At ("NextBtn").position);
 		Lines ("click CandyMachine3", "run 0.1");
-		CelebratesOnce ();
-		Lines ("run 1");
-		Near (3.8f, 1.044131f, At ("NextBtn").position);
-		Application.asked.Clear ();
-		Lines ("click NextBtn");
-		Assert.Equal (new [] { "LoadLevel 9" }, Application.asked);
+		CelebratesOnceThenNextLoads ("run 1", "LoadLevel 9");
 	}
 
-	// Task's particles and one Front sound, and no second round on later frames.
-	static void CelebratesOnce () {
+	// Task's particles and one Front sound, and no second round on later frames; NextBtn then
+	// slides in and loads the given level.
+	static void CelebratesOnceThenNextLoads (string run, string load) {
 		ParticleSystem task = GameObject.Find ("Task").GetComponent<ParticleSystem> ();
 		int fronts = 0;
 		for (int i = 1; i <= 4; i++)
@@ -122,5 +113,10 @@ public class StepTests {
 		Lines ("run 0.1");
 		Assert.False (task.isPlaying);
 		Assert.Single (GameObject.Find ("NextBtn").GetComponents<iTween> ());
+		Lines (run);
+		Near (3.8f, 1.044131f, At ("NextBtn").position);
+		Application.asked.Clear ();
+		Lines ("click NextBtn");
+		Assert.Equal (new [] { load }, Application.asked);
 	}
 }
